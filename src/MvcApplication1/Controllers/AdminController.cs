@@ -1,0 +1,88 @@
+using MvcApplication1.Models;
+using System;
+using System.Web.Mvc;
+
+namespace MvcApplication1.Controllers
+{
+    public class AdminController : Controller
+    {
+        private IAdmin ad;
+
+        public AdminController(IAdmin i)
+        {
+            ad = i;
+        }
+        public ActionResult update()
+        {
+            string usr = Session["ser"].ToString();
+            string passwrd = Session["assword"].ToString();
+            try
+            {
+                admin s = ad.updateCheck(usr, passwrd);
+                return View(s);
+            }
+            catch (Exception e)
+            {
+                return View();
+            }
+        }
+        [HttpPost]
+        public ActionResult edtt(admin s)
+        {
+            string usr = Session["ser"].ToString();
+            ad.edt(s, usr);
+            return RedirectToAction("hview");
+        }
+        public ActionResult hview()
+        {
+            string ser = Session["user"].ToString();
+            string assword = Session["password"].ToString();
+
+            Session["ser"] = ser;
+            Session["assword"] = assword;
+
+            return View();
+        }
+        public ActionResult loginn()
+        {
+            return View();
+        }
+        public ActionResult login(admin a)
+        {
+            try
+            {
+                admin u = ad.loginCheck(a);
+
+                Session["user"] = u.Id;
+                Session["password"] = u.password;
+
+
+
+                return Redirect("hview");
+            }
+            catch (Exception e)
+            {
+                return Redirect("eror1");
+            }
+        }
+        public ActionResult eror1()
+        {
+            return View();
+        }
+        public ActionResult viewTeacher()
+        {
+            var list = ad.viewTeacher();
+            return View(list);
+        }
+        public ActionResult send(string id, string dt)
+        {
+            ad.send(id);
+            return RedirectToAction("viewTeacher");
+        }
+        public ActionResult viewStudent()
+        {
+            var list = ad.viewStudent();
+            return View(list);
+        }
+    }
+}
