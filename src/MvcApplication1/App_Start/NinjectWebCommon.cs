@@ -12,7 +12,6 @@ namespace MvcApplication1.App_Start
 {
     using MvcApplication1.Models;
     using Ninject.Activation;
-    using Ninject.Modules;
     using System.Web.Http;
     using System.Web.Http.Dependencies;
     using System.Web.Http.Filters;

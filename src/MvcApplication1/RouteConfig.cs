@@ -1,0 +1,14 @@
+using System.Web.Mvc;
+using System.Web.Routing;
+
+namespace MvcApplication1 {
+    public class RouteConfig {
+        public static void RegisterRoutes(RouteCollection routes) {
+            routes.MapRoute(
+                name: "Default",
+                url: "{controller}/{action}/{id}",
+                defaults: new { controller = "Home", action = "homeviev", id = UrlParameter.Optional }
+            );
+        }
+    }
+}
