@@ -96,6 +96,10 @@ namespace MvcApplication1.Controllers
         {
             return View();
         }
+        public ActionResult error()
+        {
+            return View();
+        }
 
         [HttpPost]
         public ActionResult login(student s)
