@@ -35,4 +35,52 @@ public class StudentTests
         Assert.Equal("true", browser.Get("/Student/CheckUserName?userName=carl"));
         Assert.Equal("false", browser.Get("/Student/CheckUserName?userName=nobody"));
     }
+
+    [Fact]
+    public void StudentLogsInToTheMenuAndAWrongPasswordFails()
+    {
+        var browser = Register("dina");
+        Assert.Contains("Wrong", browser.Post("/Student/login", "user=dina&password=bad"));
+        Assert.Equal("/Student/eror1", browser.Path);
+        var menu = browser.Post("/Student/login", "user=dina&password=pw");
+        Assert.Equal("/Student/hview", browser.Path);
+        foreach (var link in new[] { "update", "delete", "viewTeacher" }) Assert.Contains($"href=\"/Student/{link}\"", menu);
+    }
+
+    [Fact]
+    public void StudentEditsTheProfileFromAFilledForm()
+    {
+        var browser = LogIn("eve");
+        Assert.Contains("value=\"Neve\"", browser.Get("/Student/update"));
+        browser.Post("/Student/editt", "name=Eva&age=13&institute_name=College&subjects=Art&address=Road&contact_num=2&password=pw2&class_num=6");
+        Assert.Equal("/Student/hview", browser.Path);
+        Assert.Equal("Eva|13|College|Art|pw2|6", Site.Sql("select name, age, institute_name, subjects, password, class_num from student where user = 'eve'"));
+    }
+
+    [Fact]
+    public void StudentDeletesTheAccount()
+    {
+        var browser = LogIn("fred");
+        Assert.Contains("Nfred", browser.Get("/Student/delete"));
+        browser.Post("/Student/remove", "");
+        Assert.Equal("0", Site.Sql("select count(*) from student where user = 'fred'"));
+    }
+
+    [Fact]
+    public void StudentPicksATeacherFromTheList()
+    {
+        Site.Sql("insert into teacher1 (name, age_, subjects, user, password) values ('Gus', 50, 'Physics', 'gus', 'x')");
+        var browser = LogIn("gina");
+        Assert.Contains("href=\"/Student/select/gus\"", browser.Get("/Student/viewTeacher"));
+        browser.Get("/Student/select/gus");
+        Assert.Equal(Site.Sql("select '1|' || Id from student where user = 'gina'"), Site.Sql("select selection, Sid from teacher1 where user = 'gus'"));
+    }
+
+    [Fact]
+    public void SearchListsTheTeachersOfASubject()
+    {
+        Site.Sql("insert into teacher1 (name, age_, last_degree, subjects, locations, dues_in_range, user) values ('Hal', 45, 'MSc', 'Chemistry', 'Town', '100', 'hal')");
+        Assert.Equal("[{\"name\":\"Hal\",\"age_\":45,\"last_degree\":\"MSc\",\"locations\":\"Town\",\"dues_in_range\":\"100\"}]",
+            new Browser().Get("/Student/search?id=Chemistry"));
+    }
 }
