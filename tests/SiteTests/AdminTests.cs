@@ -21,13 +21,14 @@ public class AdminTests
     }
 
     [Fact]
-    public void AdminChangesThePasswordAndLogsInWithTheNewOne()
+    public void AdminChangesTheIdAndPasswordAndLogsInWithTheNewOnes()
     {
         var browser = LogIn("boss");
         Assert.Contains("value=\"boss\"", browser.Get("/Admin/update"));
-        browser.Post("/Admin/edtt", "Id=boss&password=new");
-        Assert.Equal("new", Site.Sql("select password from admin where Id = 'boss'"));
-        browser.Post("/Admin/login", "Id=boss&password=new");
+        browser.Post("/Admin/edtt", "Id=boss2&password=new");
+        browser.Post("/Admin/edtt", "Id=boss3&password=new");
+        Assert.Equal("boss3|new", Site.Sql("select * from admin where Id like 'boss%'"));
+        browser.Post("/Admin/login", "Id=boss3&password=new");
         Assert.Equal("/Admin/hview", browser.Path);
     }
 

@@ -33,6 +33,8 @@ public class TeacherTests
     public void TeacherLogsInToTheMenuAndAWrongPasswordFails()
     {
         var browser = Register("jane");
+        browser.Get("/Teacher/hview");
+        Assert.Equal("/Teacher/loginView", browser.Path);
         Assert.Contains("Wrong", browser.Post("/Teacher/login", "user=jane&password=bad"));
         Assert.Equal("/Teacher/error1", browser.Path);
         var menu = browser.Post("/Teacher/login", "user=jane&password=pw");

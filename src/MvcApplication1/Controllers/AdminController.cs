@@ -14,6 +14,7 @@ namespace MvcApplication1.Controllers
         }
         public ActionResult update()
         {
+            if (Session["ser"] == null) return RedirectToAction("loginn");
             string usr = Session["ser"].ToString();
             string passwrd = Session["assword"].ToString();
             try
@@ -29,12 +30,15 @@ namespace MvcApplication1.Controllers
         [HttpPost]
         public ActionResult edtt(admin s)
         {
+            if (Session["ser"] == null) return RedirectToAction("loginn");
             string usr = Session["ser"].ToString();
             ad.edt(s, usr);
+            Session["user"] = s.Id;
             return RedirectToAction("hview");
         }
         public ActionResult hview()
         {
+            if (Session["user"] == null) return RedirectToAction("loginn");
             string ser = Session["user"].ToString();
             string assword = Session["password"].ToString();
 

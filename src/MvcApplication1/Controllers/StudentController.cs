@@ -43,6 +43,7 @@ namespace MvcApplication1.Controllers
         }
         public ActionResult update()
         {
+            if (Session["ser"] == null) return RedirectToAction("loginStudent");
             string usr = Session["ser"].ToString();
             string passwrd = Session["assword"].ToString();
             try
@@ -76,6 +77,7 @@ namespace MvcApplication1.Controllers
         [HttpPost]
         public ActionResult editt(student s)
         {
+            if (Session["ser"] == null) return RedirectToAction("loginStudent");
             string usr = Session["ser"].ToString();
             st.edit(s, usr);
 
@@ -84,6 +86,7 @@ namespace MvcApplication1.Controllers
         }
         public ActionResult hview()
         {
+            if (Session["user"] == null) return RedirectToAction("loginStudent");
             string ser = Session["user"].ToString();
             string assword = Session["password"].ToString();
 
@@ -124,6 +127,7 @@ namespace MvcApplication1.Controllers
         //*******GO TO  delete VIEW
         public ActionResult delete()
         {
+            if (Session["ser"] == null) return RedirectToAction("loginStudent");
             string usr = Session["ser"].ToString();
             string passwrd = Session["assword"].ToString();
             try
@@ -142,6 +146,7 @@ namespace MvcApplication1.Controllers
         [HttpPost]
         public ActionResult remove()
         {
+            if (Session["ser"] == null) return RedirectToAction("loginStudent");
             string usr = Session["ser"].ToString();
             st.remove(usr);
 

@@ -58,6 +58,7 @@ namespace MvcApplication1.Controllers
 
         public ActionResult hview()
         {
+            if (Session["user"] == null) return RedirectToAction("loginView");
             string ser = Session["user"].ToString();
             string assword = Session["password"].ToString();
 
@@ -88,6 +89,7 @@ namespace MvcApplication1.Controllers
         }
         public ActionResult update()
         {
+            if (Session["ser"] == null) return RedirectToAction("loginView");
             string usr = Session["ser"].ToString();
             string passwrd = Session["assword"].ToString();
             try
@@ -105,6 +107,7 @@ namespace MvcApplication1.Controllers
         [HttpPost]
         public ActionResult edit(teacher1 t2)
         {
+            if (Session["ser"] == null) return RedirectToAction("loginView");
             string usr = Session["ser"].ToString();
 
             var data_ = db.teachers1.First(y => y.user == usr);
@@ -117,6 +120,7 @@ namespace MvcApplication1.Controllers
         //*******GO TO  delete VIEW
         public ActionResult delete()
         {
+            if (Session["ser"] == null) return RedirectToAction("loginView");
             string usr = Session["ser"].ToString();
             string passwrd = Session["assword"].ToString();
             try
@@ -134,6 +138,7 @@ namespace MvcApplication1.Controllers
         [HttpPost]
         public ActionResult remove()
         {
+            if (Session["ser"] == null) return RedirectToAction("loginView");
             string usr = Session["ser"].ToString();
             tt.remove(usr);
             return RedirectToAction("hview");
@@ -141,6 +146,7 @@ namespace MvcApplication1.Controllers
 
         public ActionResult checkMail()
         {
+            if (Session["ser"] == null) return RedirectToAction("loginView");
             string usr = Session["ser"].ToString();
             var data_ = db.teachers1.First(y => y.user == usr);
 

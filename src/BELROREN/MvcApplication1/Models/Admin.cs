@@ -27,6 +27,7 @@ namespace MvcApplication1.Models
             using (Database1Entities db = new Database1Entities())
             {
                admin s1=db.admins.First(y => y.Id == usr);
+               if (s1.Id != s.Id) { db.admins.Remove(s1); s1 = db.admins.Add(new admin()); }
                s1.Id = s.Id;
                s1.password = s.password;
                 db.SaveChanges();
