@@ -171,22 +171,22 @@ namespace MvcApplication1.Controllers
         {
             try
             {
-                var str = Request["id"];
-                var up = db.teachers1.Where(x => x.subjects == str).ToList();
+                var subject = Request["id"];
+                var teachers = db.teachers1.Where(x => x.subjects == subject).ToList();
 
-                List<myclass> ast = new List<myclass>();
+                List<searchResult> results = new List<searchResult>();
 
-                foreach (var item in up)
+                foreach (var item in teachers)
                 {
-                    myclass ms = new myclass();
-                    ms.name = item.name;
-                    ms.age_ = item.age_;
-                    ms.dues_in_range = item.dues_in_range;
-                    ms.locations = item.locations;
-                    ms.last_degree = item.last_degree;
-                    ast.Add(ms);
+                    searchResult result = new searchResult();
+                    result.name = item.name;
+                    result.age_ = item.age_;
+                    result.dues_in_range = item.dues_in_range;
+                    result.locations = item.locations;
+                    result.last_degree = item.last_degree;
+                    results.Add(result);
                 }
-                return Json(ast, JsonRequestBehavior.AllowGet);
+                return Json(results, JsonRequestBehavior.AllowGet);
             }
             catch (Exception e)
             {

@@ -1,7 +1,7 @@
 using System.Web;
 namespace MvcApplication1.Models
 {
-    public partial class myclass
+    public partial class searchResult
     {
         public string name { get; set; }
         public int age_ { get; set; }
