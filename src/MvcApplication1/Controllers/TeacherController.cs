@@ -59,11 +59,11 @@ namespace MvcApplication1.Controllers
         public ActionResult hview()
         {
             if (Session["user"] == null) return RedirectToAction("loginView");
-            string ser = Session["user"].ToString();
-            string assword = Session["password"].ToString();
+            string user = Session["user"].ToString();
+            string password = Session["password"].ToString();
 
-            Session["ser"] = ser;
-            Session["assword"] = assword;
+            Session["ser"] = user;
+            Session["assword"] = password;
 
             return View();
         }
