@@ -29,7 +29,7 @@ namespace MvcApplication1.Controllers
         {
             try
             {
-                var row = db.teachers1.First(y => y.user == t.user);
+                db.teachers1.First(y => y.user == t.user);
                 return Redirect("error");
             }
             catch (Exception e)
@@ -122,7 +122,6 @@ namespace MvcApplication1.Controllers
         {
             if (Session["ser"] == null) return RedirectToAction("loginView");
             string usr = Session["ser"].ToString();
-            string passwrd = Session["assword"].ToString();
             try
             {
                 teacher1 s = tt.delete(usr);

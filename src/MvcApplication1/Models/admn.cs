@@ -48,7 +48,7 @@ namespace MvcApplication1.Models
                 }
             }
         }
-        public System.Collections.Generic.List<teacher1> viewTeacher()
+        public List<teacher1> viewTeacher()
         {
             using (Database1Entities db = new Database1Entities())
             {
@@ -56,7 +56,7 @@ namespace MvcApplication1.Models
                 return tc;
             }
         }
-        public System.Collections.Generic.List<student> viewStudent()
+        public List<student> viewStudent()
         {
             using (Database1Entities db = new Database1Entities())
             {

@@ -75,7 +75,7 @@ namespace MvcApplication1.Models
                 db.SaveChanges();
             }
         }
-        public System.Collections.Generic.List<teacher1> viewTeacher()
+        public List<teacher1> viewTeacher()
         {
             using (Database1Entities db = new Database1Entities())
             {
@@ -101,7 +101,7 @@ namespace MvcApplication1.Models
            {
                try
                {
-                   student t2 = db.students.First(y => y.user == userName);
+                   db.students.First(y => y.user == userName);
                    return true;
                }
                catch

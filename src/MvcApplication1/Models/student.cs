@@ -20,6 +20,6 @@ namespace MvcApplication1.Models
         public string password { get; set; }
 
         public string class_num { get; set; }
-        public virtual System.Collections.Generic.ICollection<teacher1> teachers { get; set; }
+        public virtual ICollection<teacher1> teachers { get; set; }
     }
 }
